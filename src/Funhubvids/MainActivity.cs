@@ -22,7 +22,7 @@ using AlertDialog = Android.App.AlertDialog;
 
 namespace FunnyHubVids
 {
-    [Activity(Label = "@string/app_name", Theme = "@style/Theme.Design",  AlwaysRetainTaskState = true)]
+    [Activity(Label = "@string/app_name", Theme = "@style/Theme.Design",  AlwaysRetainTaskState = true, MainLauncher = true)]
     public class MainActivity : AndroidX.AppCompat.App.AppCompatActivity, IOnDeviceIdsRead
 
     {
