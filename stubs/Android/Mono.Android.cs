@@ -189,13 +189,14 @@ namespace Android.Content
     class SharedPreferences : ISharedPreferences, ISharedPreferencesEditor
     {
         readonly string file;
-        readonly Dictionary<string, string> values = new Dictionary<string, string>();
+        readonly Dictionary<string, string> values;
 
         internal SharedPreferences(string file)
         {
             this.file = file;
-            if (File.Exists(file))
-                values = XElement.Load(file).Elements("string").ToDictionary(e => (string)e.Attribute("name"), e => e.Value);
+            values = File.Exists(file)
+                ? XElement.Load(file).Elements("string").ToDictionary(e => (string)e.Attribute("name"), e => e.Value)
+                : new Dictionary<string, string>();
         }
 
         public string GetString(string key, string defValue)
@@ -266,6 +267,7 @@ namespace Android.App
     {
         internal static Application Current;
         internal readonly Assembly Code;
+        readonly Type resource;
         internal readonly string Dir, DataDir, Package;
         internal readonly Looper Loop = new Looper();
         internal readonly Dictionary<string, ISharedPreferences> Prefs = new Dictionary<string, ISharedPreferences>();
@@ -276,6 +278,7 @@ namespace Android.App
         internal Application(Assembly code, string dataDir)
         {
             Code = code;
+            resource = code.GetTypes().First(t => t.Name == "Resource");
             Dir = Path.GetDirectoryName(code.Location);
             Package = (string)XElement.Load(Path.Combine(Dir, "Properties", "AndroidManifest.xml")).Attribute("package");
             DataDir = dataDir ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Package);
@@ -311,7 +314,7 @@ namespace Android.App
             Loop.Quit();
         }
 
-        static FieldInfo[] Fields(string kind) => Current.Code.GetTypes().First(t => t.Name == "Resource").GetNestedType(kind).GetFields();
+        static FieldInfo[] Fields(string kind) => Current.resource.GetNestedType(kind).GetFields();
 
         internal static int R(string kind, string name) => (int)Fields(kind).First(f => f.Name == name).GetValue(null);
 
