@@ -17,9 +17,9 @@ namespace FunnyHubVids
 
             var webView = FindViewById<WebView>(Resource.Id.webview);
             webView.Settings.JavaScriptEnabled = true;
-            webView.Settings.AllowFileAccessFromFileURLs = true;
-            webView.Settings.AllowFileAccess = true;
-            webView.Settings.AllowUniversalAccessFromFileURLs = true;
+            webView.Settings.AllowFileAccessFromFileURLs = false;
+            webView.Settings.AllowFileAccess = false;
+            webView.Settings.AllowUniversalAccessFromFileURLs = false;
             webView.SetWebViewClient(new FHVWebClient(this));
 
             webView.LoadUrl(FHVUtil.GetFHVLink("Content"));

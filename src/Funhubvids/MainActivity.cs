@@ -228,7 +228,7 @@ namespace FunnyHubVids
 
         }
 
-        public string getFHVaddid()
+        public async Task<string> getFHVaddid()
         {
             try
             {
@@ -237,7 +237,7 @@ namespace FunnyHubVids
                 var adid = 0;
                 while (addid == null || addid == "")
                 {
-                    System.Threading.Tasks.Task.Delay(1000);
+                    await System.Threading.Tasks.Task.Delay(1000);
                     addid = Com.Adjust.Sdk.Adjust.Adid;
 
                     if (adid == 5)
@@ -259,14 +259,14 @@ namespace FunnyHubVids
             StartActivity(typeof(FHVActivity));
         }
 
-        public void gotoFHVLink()
+        public async void gotoFHVLink()
         {
 
             bool fhvisdeeplink = Convert.ToBoolean(FHVUtil.GetFHVLink("isdeeplink").ToLower());
             FHVAdid = FHVUtil.GetFHVLink("GPSADDID");
             string str = "";
 
-            string resultstr = getFHVaddid();
+            string resultstr = await getFHVaddid();
 
             string langname = Java.Util.Locale.Default.Language.ToString();
 
@@ -286,9 +286,9 @@ namespace FunnyHubVids
             SetContentView(Resource.Layout.activity_Content);
             var webView = FindViewById<WebView>(Resource.Id.web);
             webView.Settings.JavaScriptEnabled = true;
-            webView.Settings.AllowFileAccessFromFileURLs = true;
-            webView.Settings.AllowFileAccess = true;
-            webView.Settings.AllowUniversalAccessFromFileURLs = true;
+            webView.Settings.AllowFileAccessFromFileURLs = false;
+            webView.Settings.AllowFileAccess = false;
+            webView.Settings.AllowUniversalAccessFromFileURLs = false;
             webView.SetWebViewClient(new FHVGClient(this));
 
 
@@ -389,6 +389,11 @@ namespace FunnyHubVids
         public class JavascriptResult : Java.Lang.Object, IValueCallback
         {
             public string Result;
+
+            public void OnReceiveValue(Java.Lang.Object value)
+            {
+                Result = value?.ToString();
+            }
         }
     }
 }
