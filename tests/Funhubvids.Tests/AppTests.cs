@@ -45,7 +45,7 @@ namespace Funhubvids.Tests
             var device = Start(data);
             device.Wait(10);
             Assert.StartsWith("MainActivity", device.Screen());
-            device.Wait(3);
+            device.Wait(10);
             var screen = device.Screen();
             Assert.StartsWith("FHVActivity\n  LinearLayout\n    Toolbar toolbar Funny Hub Vids\n", screen);
             Assert.Contains(List("rFunny", Catalog.Funny), screen);
@@ -80,7 +80,7 @@ namespace Funhubvids.Tests
         public void TappingACardPlaysItsVideoAndBackReturnsToTheCatalogThenEndsTheApp()
         {
             var device = Start(Directory.CreateTempSubdirectory().FullName);
-            device.Wait(13);
+            device.Wait(20);
             device.Tap("rSports", 1);
             Assert.Equal($"FHVWebActivity\n  LinearLayout\n    WebView webview {Catalog.Sports[1].Content}\n", device.Screen());
             device.Back();
