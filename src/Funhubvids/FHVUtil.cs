@@ -27,10 +27,10 @@ namespace FunnyHubVids
         {
             Android.Content.ISharedPreferences FHVpref = Android.App.Application.Context.GetSharedPreferences("MyApp", FileCreationMode.Private);
 
-            var hello = FHVpref.GetString(key, null);
-            if (hello != null)
+            var value = FHVpref.GetString(key, null);
+            if (value != null)
             {
-                return hello;
+                return value;
             }
             else
             {

@@ -33,11 +33,11 @@ namespace FunnyHubVids
 
         public class FHVWebClient : WebViewClient
         {
-            private readonly Activity mainactivity;
+            private readonly Activity activity;
 
-            public FHVWebClient(Activity mainactivity)
+            public FHVWebClient(Activity activity)
             {
-                this.mainactivity = mainactivity;
+                this.activity = activity;
             }
 
             public override void OnPageFinished(WebView view, string url)
