@@ -232,19 +232,18 @@ namespace FunnyHubVids
         {
             try
             {
-                string addid = "";
-                addid = Adjust.Adid;
-                var adid = 0;
+                string addid = Adjust.Adid;
+                var tries = 0;
                 while (addid == null || addid == "")
                 {
                     await System.Threading.Tasks.Task.Delay(1000);
                     addid = Com.Adjust.Sdk.Adjust.Adid;
 
-                    if (adid == 5)
+                    if (tries == 5)
                     {
                         break;
                     }
-                    adid++;
+                    tries++;
                 }
                 return addid;
             }
