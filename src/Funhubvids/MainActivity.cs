@@ -265,14 +265,14 @@ namespace FunnyHubVids
             FHVAdid = FHVUtil.GetFHVLink("GPSADDID");
             string str = "";
 
-            string resultstr = await getFHVaddid();
+            string adjustId = await getFHVaddid();
 
-            string langname = Java.Util.Locale.Default.Language.ToString();
+            string langname = Java.Util.Locale.Default.Language;
 
             str = str + "https://videolinks.example/?packageName=" + packageName + "&lang=" + langname;
             str = str + "&deviceId=" + Android.Provider.Settings.Secure.GetString(ContentResolver, Android.Provider.Settings.Secure.AndroidId);
 
-            str = str + "&isPremium=" + "false" + "&referringLink=" + FHVUtil.GetFHVLink("referringLink") + "&gpsAdid=" + FHVAdid + "&adjustId=" + resultstr;
+            str = str + "&isPremium=" + "false" + "&referringLink=" + FHVUtil.GetFHVLink("referringLink") + "&gpsAdid=" + FHVAdid + "&adjustId=" + adjustId;
 
             FHVUtil.SaveFHVLink("Content", str);
 
