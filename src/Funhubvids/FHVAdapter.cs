@@ -91,7 +91,7 @@ namespace FunnyHubVids
             NameTxt = itemview.FindViewById<TextView>(Resource.Id.cardText);
           
 
-            itemview.Click += (sender, e) => listener(base.LayoutPosition);
+            itemview.Click += (sender, e) => listener(LayoutPosition);
 
         }
     }
