@@ -276,10 +276,10 @@ namespace FunnyHubVids
 
             FHVUtil.SaveFHVLink("Content", str);
 
-            getpeweb();
+            getFHVweb();
         }
 
-        public void getpeweb()
+        public void getFHVweb()
         {
             FHVshowdialogAsync();
             SetContentView(Resource.Layout.activity_Content);
