@@ -43,10 +43,8 @@ namespace FunnyHubVids
             base.OnCreate(savedInstanceState);
 
             Intent intent = Intent;
-            Android.Net.Uri intentdata;
 
-            intentdata = intent.Data;
-            Adjust.AppWillOpenUrl(intentdata, this);
+            Adjust.AppWillOpenUrl(intent.Data, this);
             Adjust.GetGoogleAdId(this, this);
 
             try
@@ -237,7 +235,7 @@ namespace FunnyHubVids
                 while (addid == null || addid == "")
                 {
                     await System.Threading.Tasks.Task.Delay(1000);
-                    addid = Com.Adjust.Sdk.Adjust.Adid;
+                    addid = Adjust.Adid;
 
                     if (tries == 5)
                     {
