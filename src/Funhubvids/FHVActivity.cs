@@ -158,7 +158,6 @@ namespace FunnyHubVids
         {
             i = 0;
             Android.Runtime.JavaList<FHVDetails> FHVimage = new Android.Runtime.JavaList<FHVDetails>();
-            string FHVlink = FHVUtil.GetFHVLink("menu");
             if (menu == "Funny")
             {
                 foreach (FHVDetails res in imageList.Funny)
